@@ -214,7 +214,7 @@ namespace Herbalist.Example
             var inventory = new Inventory();
             inventory.AddItem(item, 1);
             ItemDrop.ItemData data = inventory.GetAllItems()[0];
-            return $"{Localization.instance.Localize(data.m_shared.m_name)}\n{data.GetStatusEffectTooltip()}";
+            return $"{prefab}\n{data.GetStatusEffectTooltip()}";
         }
 
         public float HerbalistLevel => Player.GetSkills().GetSkill(global::Skill.fromName("Herbalist")).m_level;

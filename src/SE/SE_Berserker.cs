@@ -10,7 +10,8 @@ namespace Herbalist.SE;
 /// </summary>
 public class SE_Berserker : SE_Stats
 {
-	public float m_duration;
+	// The game ends an effect by its time to live, so the configured duration is stored there.
+	public float m_duration { get => m_ttl; set => m_ttl = value; }
 
 	public float m_damageMultiplier;
 

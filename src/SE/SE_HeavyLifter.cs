@@ -8,7 +8,8 @@ namespace Herbalist.SE;
 /// </summary>
 public class SE_HeavyLifter : StatusEffect
 {
-	public float m_duration;
+	// The game ends an effect by its time to live, so the configured duration is stored there.
+	public float m_duration { get => m_ttl; set => m_ttl = value; }
 
 	public void Awake()
 	{

@@ -8,7 +8,8 @@ namespace Herbalist.SE;
 /// </summary>
 public class SE_Ghost : StatusEffect
 {
-	public float m_duration;
+	// The game ends an effect by its time to live, so the configured duration is stored there.
+	public float m_duration { get => m_ttl; set => m_ttl = value; }
 
 	public void Awake()
 	{
@@ -52,4 +53,5 @@ public class SE_Ghost : StatusEffect
 		// bh_invisibility_elixir is still listed on the character.
 		val.SetGhostMode(((Character)val).GetSEMan().HaveStatusEffect("bh_invisibility_elixir"));
 	}
+
 }

@@ -54,4 +54,11 @@ public class SE_Ghost : StatusEffect
 		val.SetGhostMode(((Character)val).GetSEMan().HaveStatusEffect("bh_invisibility_elixir"));
 	}
 
+	public override void Stop()
+	{
+		base.Stop();
+		// The game stops the effect as it drops it, so ghost mode ends with the effect.
+		Player val = m_character as Player;
+		val.SetGhostMode(false);
+	}
 }

@@ -4,12 +4,13 @@ using UnityEngine;
 namespace Herbalist.SE;
 
 /// <summary>
-/// Elixir that halves maximum health for as long as it runs; m_expMultiplier only appears in the
-/// tooltip here.
+/// Elixir that multiplies every skill gain by m_expMultiplier and halves maximum health for as
+/// long as it runs.
 /// </summary>
 public class SE_FastLearner : StatusEffect
 {
-	public float m_duration;
+	// The game ends an effect by its time to live, so the configured duration is stored there.
+	public float m_duration { get => m_ttl; set => m_ttl = value; }
 
 	public float m_expMultiplier;
 
@@ -51,6 +52,12 @@ public class SE_FastLearner : StatusEffect
 		// This tooltip says "everything" where the SetDuration text says "things", so the two
 		// setters leave slightly different text.
 		m_tooltip = "You're quick to learn everything. " + $"\nExperience Gained: <color=orange>x{m_expMultiplier}</color>" + "\nSide Effects: <color=orange>Halved Health Points</color>" + $"\nDuration: <color=orange>{m_duration / 60f}min/s</color>";
+	}
+
+	public override void ModifyRaiseSkill(Skills.SkillType skill, ref float value)
+	{
+		base.ModifyRaiseSkill(skill, ref value);
+		value *= m_expMultiplier;
 	}
 
 	public override void UpdateStatusEffect(float dt)

@@ -1,4 +1,5 @@
 using Herbalist.Patches;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Herbalist.SE;
@@ -47,5 +48,21 @@ public class SE_Chicory : StatusEffect
 			}
 		};
 		base.Setup(character);
+		// Cures what the tooltip names: the game's Poison effect ends as this one starts.
+		character.GetSEMan().RemoveStatusEffect("Poison");
+	}
+
+	public override void ModifyDamageMods(ref HitData.DamageModifiers modifiers)
+	{
+		base.ModifyDamageMods(ref modifiers);
+		List<HitData.DamageModPair> mod = new List<HitData.DamageModPair>
+		{
+			new HitData.DamageModPair
+			{
+				m_type = HitData.DamageType.Poison,
+				m_modifier = HitData.DamageModifier.Resistant
+			}
+		};
+		modifiers.Apply(mod);
 	}
 }

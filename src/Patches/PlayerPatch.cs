@@ -21,5 +21,26 @@ namespace Herbalist.Patches
                 }
             });
         }
+
+        [HarmonyPatch(typeof(Player), nameof(Player.ConsumeItem))]
+        [HarmonyPostfix]
+
+        public static void ConsumeItem_Postfix(Player __instance, ItemDrop.ItemData item, bool __result)
+        {
+            if (!__result || Plugin._returnBottles.Value != Toggle.On)
+                return;
+
+            // Each tier comes in its own container, as the first material of its recipes.
+            string itemName = item.m_dropPrefab.name;
+            var empty = itemName.StartsWith("BH_Minor") ? PrefabSetup._emptyContainer
+                : itemName.StartsWith("BH_Medium") ? PrefabSetup._emptyBottle
+                : itemName.StartsWith("BH_Large") ? PrefabSetup._emptyLargeBottle
+                : itemName.StartsWith("BH_") && itemName.EndsWith("Elixer") ? PrefabSetup._emptyElixirBottle
+                : null;
+            if (empty == null)
+                return;
+
+            __instance.GetInventory().AddItem(empty, 1);
+        }
     }
 }

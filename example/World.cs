@@ -30,6 +30,7 @@ namespace Herbalist.Example
         };
 
         public readonly GameObject PluginObject;
+        public readonly ObjectDB MenuDB;
         public readonly Player Player;
 
         public World(string root)
@@ -59,12 +60,12 @@ namespace Herbalist.Example
             scene.gameObject.SetActive(true);
 
             // The menu's database holds the game's items; entering a world copies it.
-            var menuDB = Inactive("_FejdStartup").AddComponent<ObjectDB>();
-            menuDB.m_items.AddRange(items);
+            MenuDB = Inactive("_FejdStartup").AddComponent<ObjectDB>();
+            MenuDB.m_items.AddRange(items);
             var objectDB = Inactive("_ObjectDB").AddComponent<ObjectDB>();
             objectDB.m_items.AddRange(items);
             objectDB.gameObject.SetActive(true);
-            objectDB.CopyOtherDB(menuDB);
+            objectDB.CopyOtherDB(MenuDB);
 
             var zones = new GameObject("_ZoneSystem").AddComponent<ZoneSystem>();
             foreach (string plant in new[] { "Pickable_Dandelion", "Pickable_Thistle" })

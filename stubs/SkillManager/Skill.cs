@@ -14,7 +14,6 @@ public class Skill
     private static readonly Dictionary<Skills.SkillType, Skill> s_skills = new Dictionary<Skills.SkillType, Skill>();
     private static Harmony s_harmony;
 
-    public readonly string Name;
     public readonly Skills.SkillType Type;
     public readonly Sprite Icon;
     public readonly LocalizeKey Description;
@@ -28,11 +27,9 @@ public class Skill
     {
         Assembly assembly = Assembly.GetCallingAssembly();
         assembly.GetManifestResourceNames().Single(n => n.EndsWith(icon));
-        Name = englishName;
         Type = fromName(englishName);
         Icon = new Sprite { name = icon };
         Description = new LocalizeKey("skilldesc_" + englishName);
-        Localization.instance.AddWord("skill_" + (int)Type, englishName);
         s_skills[Type] = this;
         if (s_harmony != null) return;
         s_harmony = new Harmony("SkillManager");

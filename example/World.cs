@@ -218,11 +218,13 @@ namespace Herbalist.Example
             return $"{prefab}\n{data.GetStatusEffectTooltip()}";
         }
 
-        public float HerbalistLevel => Player.GetSkills().GetSkill(global::Skill.fromName("Herbalist")).m_level;
+        private Skills.Skill Herbalist => Player.GetSkills().GetSkill(global::Skill.fromName("Herbalist"));
+
+        public float HerbalistLevel => Herbalist.m_level;
 
         private string SetSkill(float level)
         {
-            Player.GetSkills().GetSkill(global::Skill.fromName("Herbalist")).m_level = level;
+            Herbalist.m_level = level;
             return "";
         }
 

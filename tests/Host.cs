@@ -34,14 +34,20 @@ namespace Herbalist.Tests
         }
 
         /// <summary>Runs the commands and returns all that they printed, messages included.</summary>
-        public static string Run(params string[] commands)
+        public static string Run(params string[] commands) => Printed(output =>
+        {
+            foreach (string command in commands) output.WriteLine(World.Run(command));
+        });
+
+        /// <summary>Runs the action with the console written to a buffer; returns what it printed.</summary>
+        private static string Printed(Action<StringWriter> action)
         {
             TextWriter console = Console.Out;
             var output = new StringWriter();
             Console.SetOut(output);
             try
             {
-                foreach (string command in commands) output.WriteLine(World.Run(command));
+                action(output);
             }
             finally
             {
@@ -76,27 +82,20 @@ namespace Herbalist.Tests
 
         public static string WriteConfig(string text, Func<bool> done = null)
         {
-            bool Read(StringWriter printed) => printed.ToString().Contains("OnConfigChanged called") && (done == null || done());
-            TextWriter console = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            try
+            bool Read(string printed) => printed.Contains("OnConfigChanged called") && (done == null || done());
+            string printed = Printed(output =>
             {
                 string temporary = ConfigFile + ".tmp";
                 File.WriteAllText(temporary, text);
                 File.Move(temporary, ConfigFile, true);
-                for (int i = 0; i < 100 && !Read(output); i++)
+                for (int i = 0; i < 100 && !Read(output.ToString()); i++)
                 {
                     Thread.Sleep(50);
                     World.Wait(World.FrameTime);
                 }
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            Assert.True(Read(output), "the main loop did not read the edited settings file");
-            return output.ToString();
+            });
+            Assert.True(Read(printed), "the main loop did not read the edited settings file");
+            return printed;
         }
     }
 }

@@ -44,6 +44,16 @@ namespace Herbalist.Tests
         }
 
         [Fact]
+        public void ATonicEndsAfterItsDurationAndTheNextOneHealsAgain()
+        {
+            Run("give BH_MinorHealthTonic 2", "hit blunt 60", "use BH_MinorHealthTonic", "wait 301");
+            Assert.Empty(LocalPlayer.GetSEMan().GetStatusEffects());
+            Run("hit blunt 60", "use BH_MinorHealthTonic", "wait 10");
+            Assert.Equal(0, Count("BH_MinorHealthTonic"));
+            Assert.InRange(LocalPlayer.GetHealth(), 50f, 99f);
+        }
+
+        [Fact]
         public void EachElixirShowsItsEffect()
         {
             (string elixir, string shown)[] elixirs =

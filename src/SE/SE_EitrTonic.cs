@@ -29,6 +29,8 @@ public class SE_EitrTonic : StatusEffect
 	public void SetEitrOverTimeDuration(float bonus)
 	{
 		m_eitrOverTimeDuration = bonus;
+		// The game ends an effect by its time to live, so the duration is stored there too.
+		m_ttl = bonus;
 		m_tooltip = "Recovers your eitr over time." + $"\n<color=orange>Eitr: {m_eitrOverTime}</color>" + $"\n<color=orange>Duration: {m_eitrOverTimeDuration / 60f}min/s</color>" + "\n\nRequirement:" + $"\n<color=orange>Herbalist Lv: {m_skillLevel}</color>";
 	}
 

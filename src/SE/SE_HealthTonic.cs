@@ -43,6 +43,8 @@ public class SE_HealthTonic : StatusEffect
 	public void SetHealthOverTimeDuration(float bonus)
 	{
 		m_healthOverTimeDuration = bonus;
+		// The game ends an effect by its time to live, so the duration is stored there too.
+		m_ttl = bonus;
 		m_tooltip = "Recovers your health over time." + $"\n<color=orange>HealOverTime: {Mathf.FloorToInt(m_healthOverTime / (m_healthOverTimeDuration / 60f / m_healthOverTimeInterval))}</color>" + $"\n<color=orange>Duration: {m_healthOverTimeDuration / 60f}min/s</color>" + "\n\nRequirement:" + $"\n<color=orange>Herbalist Lv: {m_skillLevel}</color>";
 	}
 

@@ -29,6 +29,8 @@ public class SE_StaminaTonic : StatusEffect
 	public void SetStaminaOverTimeDuration(float bonus)
 	{
 		m_staminaOverTimeDuration = bonus;
+		// The game ends an effect by its time to live, so the duration is stored there too.
+		m_ttl = bonus;
 		m_tooltip = "Recovers your stamina over time." + $"\n<color=orange>Stamina: {m_staminaOverTime}</color>" + $"\n<color=orange>Duration: {m_staminaOverTimeDuration / 60f}min/s</color>" + "\n\nRequirement:" + $"\n<color=orange>Herbalist Lv: {m_skillLevel}</color>";
 	}
 

@@ -19,7 +19,7 @@ namespace Herbalist.Tests
             Assert.Equal(1, Count("Dandelion"));
             Assert.True(LocalPlayer.GetSEMan().HaveStatusEffect("dandelion_cooldown"));
             Run("wait 10");
-            Assert.Equal(85f, LocalPlayer.GetHealth(), 3);
+            Assert.Equal(88f, LocalPlayer.GetHealth(), 3);
         }
 
         [Fact]

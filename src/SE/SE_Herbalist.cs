@@ -83,9 +83,9 @@ public class SE_Herbalist : StatusEffect
 			// A duration of zero or less falls back to the status effect lifetime.
 			m_healthOverTimeDuration = m_ttl;
 		}
-		// Division binds before addition, so the duration itself is not divided: duration 10,
-		// factors 2 and 3, interval 2 give 10 + 3 = 13 ticks.
-		m_healthOverTimeTicks = m_healthOverTimeDuration + m_durationFactor * m_skillFactor / m_healthOverTimeInterval;
+		// The whole duration, bonus included, is divided into ticks: duration 10, factors 2 and 3,
+		// interval 2 give (10 + 6) / 2 = 8 ticks.
+		m_healthOverTimeTicks = (m_healthOverTimeDuration + m_durationFactor * m_skillFactor) / m_healthOverTimeInterval;
 		m_healthOverTimeTickHP = m_healthOverTime + m_healBonusFactor * m_skillFactor / m_healthOverTimeTicks;
 	}
 

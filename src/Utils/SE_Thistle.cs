@@ -44,7 +44,7 @@ public class SE_Thistle : StatusEffect
             {
                 m_healthOverTimeDuration = m_ttl;
             }
-            m_healthOverTimeTicks = m_healthOverTimeDuration + (_durationBonus * _skillFactor) / m_healthOverTimeInterval;
+            m_healthOverTimeTicks = (m_healthOverTimeDuration + _durationBonus * _skillFactor) / m_healthOverTimeInterval;
             m_healthOverTimeTickHP = m_healthOverTime + (_healBonus * _skillFactor) / m_healthOverTimeTicks;
         }
     }

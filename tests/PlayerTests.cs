@@ -134,6 +134,8 @@ namespace Herbalist.Tests
                 Assert.Equal(1, Count(tonic));
                 Assert.Equal(level + gain, World.HerbalistLevel, 3);
             }
+            LocalPlayer.GetSkills().m_skillData.Clear();
+            Assert.Contains(LevelTooLow, Craft("BH_MinorEitrTonic"));
         }
 
         [Fact]
@@ -159,6 +161,8 @@ namespace Herbalist.Tests
             Assert.Contains("Stamina: 50", tonic);
             Assert.Contains("Herbalist Lv: 30", tonic);
             Assert.Contains("Experience Gained: <color=orange>x3</color>", Run("tooltip BH_LearningElixer"));
+            LocalPlayer.GetSkills().m_skillData.Clear();
+            Assert.Contains("Herbalist Lv: 0", Run("tooltip Thistle"));
         }
 
         [Fact]

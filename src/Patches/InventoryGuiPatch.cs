@@ -78,23 +78,23 @@ namespace Herbalist.Patches
             String optionToCraft = __instance.m_selectedRecipe.Key.m_item.name;
 
             // The skill is looked up by the absolute value of the name's stable hash. If it is
-            // absent, herbalistSkill stays null and the level checks below throw.
+            // absent, herbalistSkill stays null and the level checks below count it as level 0.
             player.GetSkills().m_skillData.TryGetValue((Skills.SkillType)Math.Abs("Herbalist".GetStableHashCode()), out Skills.Skill herbalistSkill);
 
             // Check herbalist skill level
-            if (optionToCraft.ToLower().Contains("bh_minor") && herbalistSkill.m_level < Plugin._minorLevel.Value)
+            if (optionToCraft.ToLower().Contains("bh_minor") && (herbalistSkill?.m_level ?? 0f) < Plugin._minorLevel.Value)
             {
                 player.Message(MessageHud.MessageType.Center, $"<size=28>Herbalist level not high enough.</size>");
                 _RequirementsMet = false;
                 return false;
             }
-            else if (optionToCraft.ToLower().Contains("bh_medium") && herbalistSkill.m_level < Plugin._mediumLevel.Value)
+            else if (optionToCraft.ToLower().Contains("bh_medium") && (herbalistSkill?.m_level ?? 0f) < Plugin._mediumLevel.Value)
             {
                 player.Message(MessageHud.MessageType.Center, $"<size=28>Herbalist level not high enough.</size>");
                 _RequirementsMet = false;
                 return false;
             }
-            else if (optionToCraft.ToLower().Contains("bh_large") && herbalistSkill.m_level < Plugin._largeLevel.Value)
+            else if (optionToCraft.ToLower().Contains("bh_large") && (herbalistSkill?.m_level ?? 0f) < Plugin._largeLevel.Value)
             {
                 player.Message(MessageHud.MessageType.Center, $"<size=28>Herbalist level not high enough.</size>");
                 _RequirementsMet = false;

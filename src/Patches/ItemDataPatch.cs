@@ -25,8 +25,8 @@ namespace Herbalist.Patches
                 var herbalistSkill = Player.m_localPlayer.GetSkills().m_skillData
                     .TryGetValue((Skills.SkillType)Math.Abs("Herbalist".GetStableHashCode()), out Skills.Skill skill);
 
-                // Negative levels are shown as 0.
-                float herbalistLevel = skill.m_level <= 0 ? 0 : skill.m_level;
+                // Negative levels, and a skill never gained, are shown as 0.
+                float herbalistLevel = skill == null || skill.m_level <= 0 ? 0 : skill.m_level;
 
                 float factor = Player.m_localPlayer.GetSkillFactor("Herbalist");
                 // Duration grows linearly with the skill factor. For example, a base of 60, a

@@ -172,7 +172,6 @@ namespace Herbalist.Example
             gui.m_recipeList = ObjectDB.instance.m_recipes.Where(r => r.m_enabled).ToList();
             Recipe recipe = gui.m_recipeList.FirstOrDefault(r => r.m_item.name == prefab);
             if (!recipe) return $"No recipe for {prefab}";
-            gui.m_selectedRecipe = new KeyValuePair<Recipe, ItemDrop.ItemData>(recipe, null);
             gui.m_craftRecipe = recipe;
             gui.DoCrafting(Player);
             return "";

@@ -73,9 +73,8 @@ namespace Herbalist.Patches
             if (__instance == null || player != Player.m_localPlayer || __instance.m_craftRecipe == null)
                 return false;
 
-            // Tiers are read from the selected recipe while the postfix reads m_craftRecipe; the
-            // two can differ.
-            String optionToCraft = __instance.m_selectedRecipe.Key.m_item.name;
+            // Tiers are read from the recipe being crafted, the same one the postfix reads.
+            String optionToCraft = __instance.m_craftRecipe.m_item.name;
 
             // The skill is looked up by the absolute value of the name's stable hash. If it is
             // absent, herbalistSkill stays null and the level checks below count it as level 0.

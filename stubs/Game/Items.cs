@@ -122,7 +122,6 @@ public class InventoryGui : MonoBehaviour
 {
     public static InventoryGui instance;
     public List<Recipe> m_recipeList = new List<Recipe>();
-    public KeyValuePair<Recipe, ItemDrop.ItemData> m_selectedRecipe;
     public Recipe m_craftRecipe;
 
     public void Awake() => instance = this;

@@ -64,10 +64,10 @@ public class SE_FastLearner : StatusEffect
 	{
 		base.UpdateStatusEffect(dt);
 		// Assumes a Player holder; any other Character makes the cast null.
-		Player val = m_character as Player;
-		val.GetTotalFoodValue(out var hp, out var _, out var _);
+		Player player = m_character as Player;
+		player.GetTotalFoodValue(out var hp, out var _, out var _);
 		// Recomputed every tick from food health, so the halving follows food eaten during the
 		// effect.
-		val.SetMaxHealth(hp / 2f, flashbar: false);
+		player.SetMaxHealth(hp / 2f, flashbar: false);
 	}
 }

@@ -48,17 +48,17 @@ public class SE_Ghost : StatusEffect
 		base.UpdateStatusEffect(dt);
 		// The cast assumes the effect is only ever put on a Player; on any other Character the
 		// cast gives null.
-		Player val = m_character as Player;
+		Player player = m_character as Player;
 		// Re-evaluated every tick, so ghost mode follows whether the effect named
 		// bh_invisibility_elixir is still listed on the character.
-		val.SetGhostMode(((Character)val).GetSEMan().HaveStatusEffect("bh_invisibility_elixir"));
+		player.SetGhostMode(player.GetSEMan().HaveStatusEffect("bh_invisibility_elixir"));
 	}
 
 	public override void Stop()
 	{
 		base.Stop();
 		// The game stops the effect as it drops it, so ghost mode ends with the effect.
-		Player val = m_character as Player;
-		val.SetGhostMode(false);
+		Player player = m_character as Player;
+		player.SetGhostMode(false);
 	}
 }

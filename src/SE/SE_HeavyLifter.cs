@@ -54,10 +54,10 @@ public class SE_HeavyLifter : StatusEffect
 	{
 		base.UpdateStatusEffect(dt);
 		// Assumes the holder is a Player; the cast yields null otherwise.
-		Player val = m_character as Player;
-		val.GetTotalFoodValue(out var _, out var stamina, out var _);
+		Player player = m_character as Player;
+		player.GetTotalFoodValue(out var _, out var stamina, out var _);
 		// Reapplied every tick from the current food stamina, so eating during the effect still
 		// ends up halved.
-		val.SetMaxStamina(stamina / 2f, flashbar: false);
+		player.SetMaxStamina(stamina / 2f, flashbar: false);
 	}
 }

@@ -57,10 +57,10 @@ public class SE_Swift : StatusEffect
 	{
 		base.UpdateStatusEffect(dt);
 		// Assumes a Player holder; the cast is null for any other Character.
-		Player val = m_character as Player;
-		val.GetTotalFoodValue(out var hp, out var _, out var _);
+		Player player = m_character as Player;
+		player.GetTotalFoodValue(out var hp, out var _, out var _);
 		// Applied every tick from the current food health, so it stays halved as food changes.
-		val.SetMaxHealth(hp / 2f, flashbar: false);
+		player.SetMaxHealth(hp / 2f, flashbar: false);
 	}
 
 	public override void ModifySpeed(float baseSpeed, ref float speed)

@@ -67,13 +67,13 @@ public class SE_EitrTonic : StatusEffect
 	public override void UpdateStatusEffect(float dt)
 	{
 		base.UpdateStatusEffect(dt);
-		if (!(m_eitrOverTime == 0f) && !(m_time > m_eitrOverTimeDuration))
+		if (m_eitrOverTime != 0f && m_time <= m_eitrOverTimeDuration)
 		{
-			// Per-frame share of the duration: with duration 60 and dt 0.02, num is 3000.
-			float num = m_eitrOverTimeDuration / dt;
+			// Frames of this size in the duration: with duration 60 and dt 0.02, frames is 3000.
+			float frames = m_eitrOverTimeDuration / dt;
 			// Per frame this adds eitr * dt / duration * 50, so over the full duration about 50
 			// times m_eitrOverTime is restored: 2 eitr gives roughly 100.
-			m_character.AddEitr(m_eitrOverTime / num * 50f);
+			m_character.AddEitr(m_eitrOverTime / frames * 50f);
 		}
 	}
 }

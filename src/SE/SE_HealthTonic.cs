@@ -72,7 +72,7 @@ public class SE_HealthTonic : StatusEffect
 		base.Setup(character);
 		// Needs positive amount and interval, otherwise no ticks are set up and the divisions
 		// below are skipped.
-		if (!(m_healthOverTime > 0f) || !(m_healthOverTimeInterval > 0f))
+		if (m_healthOverTime <= 0f || m_healthOverTimeInterval <= 0f)
 		{
 			return;
 		}
@@ -90,12 +90,12 @@ public class SE_HealthTonic : StatusEffect
 	public override void UpdateStatusEffect(float dt)
 	{
 		base.UpdateStatusEffect(dt);
-		if (!(m_healthOverTimeTicks <= 0f))
+		if (m_healthOverTimeTicks > 0f)
 		{
 			// The timer resets to zero instead of subtracting the interval, so leftover time is
 			// dropped and ticks land slightly later than the interval.
 			m_healthOverTimeTimer += dt;
-			if (!(m_healthOverTimeTimer <= m_healthOverTimeInterval))
+			if (m_healthOverTimeTimer > m_healthOverTimeInterval)
 			{
 				m_healthOverTimeTimer = 0f;
 				m_healthOverTimeTicks -= 1f;

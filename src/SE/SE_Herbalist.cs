@@ -74,7 +74,7 @@ public class SE_Herbalist : StatusEffect
 		base.Setup(character);
 		// Heal over time is off unless both amount and interval are positive; this also keeps the
 		// divisions below from dividing by zero.
-		if (!(m_healthOverTime > 0f) || !(m_healthOverTimeInterval > 0f))
+		if (m_healthOverTime <= 0f || m_healthOverTimeInterval <= 0f)
 		{
 			return;
 		}
@@ -92,10 +92,10 @@ public class SE_Herbalist : StatusEffect
 	public override void UpdateStatusEffect(float dt)
 	{
 		base.UpdateStatusEffect(dt);
-		if (!(m_healthOverTimeTicks <= 0f))
+		if (m_healthOverTimeTicks > 0f)
 		{
 			m_healthOverTimeTimer += dt;
-			if (!(m_healthOverTimeTimer <= m_healthOverTimeInterval))
+			if (m_healthOverTimeTimer > m_healthOverTimeInterval)
 			{
 				m_healthOverTimeTimer = 0f;
 				m_healthOverTimeTicks -= 1f;

@@ -67,14 +67,14 @@ public class SE_StaminaTonic : StatusEffect
 	public override void UpdateStatusEffect(float dt)
 	{
 		base.UpdateStatusEffect(dt);
-		if (!(m_staminaOverTime == 0f) && !(m_time > m_staminaOverTimeDuration))
+		if (m_staminaOverTime != 0f && m_time <= m_staminaOverTimeDuration)
 		{
 			// Number of frames of this size that fit into the duration: 30 seconds at dt 0.02
 			// gives 1500.
-			float num = m_staminaOverTimeDuration / dt;
+			float frames = m_staminaOverTimeDuration / dt;
 			// Adds stamina * dt / duration * 50 per frame, so the total over the duration is about
 			// 50 times m_staminaOverTime: 3 stamina yields roughly 150.
-			m_character.AddStamina(m_staminaOverTime / num * 50f);
+			m_character.AddStamina(m_staminaOverTime / frames * 50f);
 		}
 	}
 }

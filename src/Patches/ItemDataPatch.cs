@@ -22,7 +22,7 @@ namespace Herbalist.Patches
                 StringBuilder sb = new StringBuilder(__result);
 
                 // Get player herbalist level
-                var herbalistSkill = Player.m_localPlayer.GetSkills().m_skillData
+                Player.m_localPlayer.GetSkills().m_skillData
                     .TryGetValue((Skills.SkillType)Math.Abs("Herbalist".GetStableHashCode()), out Skills.Skill skill);
 
                 // Negative levels, and a skill never gained, are shown as 0.

@@ -59,7 +59,7 @@ namespace Herbalist.Patches
             PickablePatch._pickTimer = DateTime.Now;
             // Experience is sent by RPC to the picker's own instance instead of being raised here,
             // because this code runs on the pickable's owner.
-            pickableOwner.m_nview.InvokeRPC("Herbalist IncreaseSkill", (object)1);
+            pickableOwner.m_nview.InvokeRPC("Herbalist IncreaseSkill", 1);
         }
 
         private static bool IsHerbal(GameObject gameObject)
